@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class LevelsInitPos : MonoBehaviour
+{
+	public int levelNumber;
+
+	void Awake ()
+	{
+		levelNumber = PlayerPrefs.GetInt("Selected Level");
+	}
+}
