@@ -6,8 +6,6 @@ public class DialogButton : MonoBehaviour
 
 	void OnMouseDown ()
 	{
-		if(TouchDown_Click_Event!=null){
-			TouchDown_Click_Event(gameObject);
-		}
+		TouchDown_Click_Event?.Invoke(gameObject);
 	}
 }

@@ -41,10 +41,7 @@ public class GameObject : Object
 		return component;
 	}
 
-	public void SendMessage (string method, object value = null)
-	{
-		foreach (var c in components) c.Call(method, value);
-	}
+	public void SendMessage (string method, params object[] value) => components.ForEach(c => c.Call(method, value));
 
 	public static GameObject Find (string name) => Engine.scene.Find(g => g.activeSelf && g.name == name);
 	public static GameObject FindGameObjectWithTag (string tag) => Engine.scene.Find(g => g.activeSelf && g.tag == tag);
@@ -58,11 +55,7 @@ public class Component : Object
 	public AudioSource audio => gameObject.GetComponent<AudioSource>();
 	public Collider collider => gameObject.GetComponent<Collider>();
 
-	internal object Call (string method, params object[] args)
-	{
-		var m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-		return m?.Invoke(this, m.GetParameters().Length == 0 ? null : args);
-	}
+	internal object Call (string method, params object[] args) => GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, args);
 }
 
 public class Collider : Component {}

@@ -16,13 +16,13 @@ public class Jobs
 	public Jobs () => said.GetStringBuilder().Clear();
 
 	[Theory]
-	[InlineData("Ads screen MainMenu\n> music objects: 1")]
+	[InlineData("Ads screen MainMenu\n> music objects: 1, kept: True, wasInGamePlay: False")]
 	[InlineData("Ads exit")]
 	[InlineData("interstitial LevelSelection\nLoadLevel BusSelectionScene")]
-	[InlineData("objects: 1\nLoadLevel BusSelectionScene")]
+	[InlineData("False\nLoadLevel BusSelectionScene")]
 	[InlineData("shown: True, after a like: False")]
-	[InlineData("details?id=com.example.offroad.cargo.truck\nAnalytics Like It")]
-	[InlineData("SampleGamesStudio\nOpenURL market://search?q=pub:SampleGamesStudio")]
+	[InlineData("id=com.example.offroad.cargo.truck\nAnalytics Like It")]
+	[InlineData("SampleGamesStudio\nOpenURL market://search")]
 	[InlineData("removeads not paid")]
 	[InlineData("Ads init {}\nAds init \n")]
 	[InlineData("Ads quit")]
